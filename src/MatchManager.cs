@@ -838,6 +838,7 @@ public class MatchManager : MonoBehaviour
             cga.hideIngameAd();
         }
         Time.timeScale = 1;
+        paused = false;
         MoPubAndroid.hideBanner(true);
 
         if (Application.loadedLevelName == "lvl21")

@@ -7,7 +7,7 @@ public class fpsrate : MonoBehaviour {
 		// Keeps this object alive across scene loads.
 		DontDestroyOnLoad (gameObject); 
 	}
-	void update () {
+	void Update () {
 		Application.targetFrameRate = 30;
 	}
 }

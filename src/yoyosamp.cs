@@ -13,6 +13,7 @@ public class yoyosamp : MonoBehaviour {
 	void Start () {
 		// The frequency stays 0 until a fetch succeeds.
 		InterstitFreq = 0;
+		StartCoroutine("FetchInterstitFreq");
 	}
 
 	IEnumerator FetchInterstitFreq()
@@ -34,12 +35,11 @@ public class yoyosamp : MonoBehaviour {
 				Debug.Log("No Error");
 				int newFreq = InterstitFreq ;
 				
-				// The key includes a trailing space and must match the reply's key exactly.
-				if(result["interstitial_freq "] != null)
+				if(result["interstitial_freq"] != null)
 				{
 					// newFreq starts at the current value, and a value that fails to parse leaves
 					// InterstitFreq unchanged.
-					bool isInt= int.TryParse(result["interstitial_freq "].ToString().Trim(), out newFreq);
+					bool isInt= int.TryParse(result["interstitial_freq"].ToString().Trim(), out newFreq);
 					Debug.Log(isInt);
 					if(isInt)
 					{

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class TimerScript : MonoBehaviour {
+	public GameObject[] timers;
+	public void activateTimer(int n){
+		for(int i=0;i<timers.Length;i++){
+			timers[i].SetActive(i==n);
+		}
+	}
+	public void deaactivateAll(){
+		for(int i=0;i<timers.Length;i++){
+			timers[i].SetActive(false);
+		}
+	}
+}
