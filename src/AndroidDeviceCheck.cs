@@ -38,7 +38,7 @@ public class AndroidDeviceCheck : MonoBehaviour {
         screenHeight = DisplayMetricsAndroid.HeightPixels / DisplayMetricsAndroid.YDPI;
 
         androidDevSize = Mathf.Sqrt(Mathf.Pow(screenWidth, 2) + Mathf.Pow(screenHeight, 2));
-        if (androidDevSize > 6.0 && androidDevSize < 8)
+        if (androidDevSize > 6.0 && androidDevSize <= 8)
         {
             return "androidTAB7inches";
 
@@ -49,7 +49,7 @@ public class AndroidDeviceCheck : MonoBehaviour {
             return "androidTAB10inches";
 
         }
-        if(androidDevSize < 6)
+        if(androidDevSize <= 6)
         {
             return "androidPhone";
         }

@@ -445,7 +445,7 @@ public class MatchManager : MonoBehaviour
             SetON.SetActive(true);
             win.SetActive(true);
             social.SetActive(true);
-            social1.SetActive(true);
+            social1.SetActive(false);
             gameobj.SetActive(true);
             setobj.SetActive(true);
         }

@@ -74,8 +74,9 @@ public class selectlevel : MonoBehaviour {
 	void OnMouseUp(){		
 		if (Input.touchCount == 1) {
 			ButtonUp();
+		} else {
+			ButtonUp();
 		}
-		ButtonUp();
 	}
 	void ButtonDown () {
 		renderer.material.color = new Color32(204, 149, 149, 255);
