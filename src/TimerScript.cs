@@ -7,7 +7,7 @@ public class TimerScript : MonoBehaviour {
 			timers[i].SetActive(i==n);
 		}
 	}
-	public void deaactivateAll(){
+	public void deactivateAll(){
 		for(int i=0;i<timers.Length;i++){
 			timers[i].SetActive(false);
 		}

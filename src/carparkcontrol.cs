@@ -283,7 +283,7 @@ public class carparkcontrol : MonoBehaviour {
 			//re-set the path to the previous parking spot.
 			ds.activateArrows(7);
 			//Do not start the spot timers, this caused issues.
-			timers.deaactivateAll();
+			timers.deactivateAll();
 			//Set the actual parking to 7.
 			timeTrialSpotNo=7;
 			//Set the previous parking spot active.
