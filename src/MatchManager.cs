@@ -811,9 +811,9 @@ public class MatchManager : MonoBehaviour
             {
                 cga.showIngameAd();
             }
-            // The next level is loaded by build index, carparkcontrol.i + 1. Level scenes must be
-            // listed in the build settings in play order.
-            Application.LoadLevel(carparkcontrol.i + 1);
+            // The next level is loaded by build index, carparkcontrol.levelindex + 1. Level scenes
+            // must be listed in the build settings in play order.
+            Application.LoadLevel(carparkcontrol.levelindex + 1);
         }
 
     }

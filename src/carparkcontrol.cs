@@ -28,7 +28,7 @@ public class carparkcontrol : MonoBehaviour {
 //This controls the time used to escape from the level and the third part of game.
 	public static bool timemode = true;
 	private MatchManager M;
-	public static int i = 0;
+	public static int levelindex = 0;
 	public static int ttsn=1;
 	private int levelnumber;
 //This GUItext shows the time.
@@ -377,7 +377,7 @@ public class carparkcontrol : MonoBehaviour {
 				FlurryHelper.LogEvent("TT - Lose Level");
 
 			}
-			i=Application.loadedLevel;
+			levelindex=Application.loadedLevel;
 			// Cancelling itself means the loss is handled only once.
 			CancelInvoke("gameend");
 		}
@@ -393,7 +393,7 @@ public class carparkcontrol : MonoBehaviour {
 			CancelInvoke("gameend");
 			score.Scoremanager(levelnumber);
 			mcc.enabled=false;
-			i=Application.loadedLevel;
+			levelindex=Application.loadedLevel;
 			if(M.level!="Level 21"){
 			FlurryHelper.LogEvent("TP - Win " + M.level, new string[] {"Stars Achieved", ScoreManager.stars.ToString() + "Star", "Taxi Used ",CarSelection.carused});
 			}else{
@@ -432,7 +432,7 @@ public class carparkcontrol : MonoBehaviour {
 				CancelInvoke("checkbusparked");
 				score.Scoremanager(levelnumber);
 				mcc.enabled=false;
-				i=Application.loadedLevel;
+				levelindex=Application.loadedLevel;
 				FlurryHelper.LogEvent("TT - Win Level");
 				target.SendMessage("gamewin",SendMessageOptions.DontRequireReceiver);
 			}
