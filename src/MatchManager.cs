@@ -792,15 +792,9 @@ public class MatchManager : MonoBehaviour
 
         if (Application.loadedLevelName == "lvl20" || Application.loadedLevelName == "lvl21")
         {
-            // viewgcad is fixed at 1, so this always hands sound playback over through inside
-            // before going to mode select.
-            int viewgcad = 1;
-            SoundController.isplayed = viewgcad != 0;
-            if (viewgcad != 0)
-            {
-                SoundController.isplayed = false;
-                inside = true;
-            }
+            // Hands sound playback over through inside before going to mode select.
+            SoundController.isplayed = false;
+            inside = true;
             completed = true;
             modeSelect();
         }
