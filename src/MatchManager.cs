@@ -884,9 +884,7 @@ public class MatchManager : MonoBehaviour
         // gamewin uses for its unlock popup. Below that threshold nothing happens.
         for (int i = 1; i < 21; i++)
         {
-            string x = "lvl" + i;
-            int y = PlayerPrefs.GetInt(x);
-            totalstars = totalstars + y;
+            totalstars += PlayerPrefs.GetInt("lvl" + i);
         }
 
         if (totalstars >= 20)
