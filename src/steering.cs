@@ -3,10 +3,7 @@ using UnityEngine;
 public class steering : MonoBehaviour
 {
 		private const int rotAngle = 270;
-		/// <summary>
-		/// Equals 1/270, the reciprocal of rotAngle.
-		/// </summary>
-		private const float ONE_UPON_ROTANGLE = 0.0037037036f;
+		private const float ONE_UPON_ROTANGLE = 1f / rotAngle;
 		public float firstAngle= 0;
 		public float myFirstAngle = 0;
 		public float previousAngle = 0;
@@ -34,7 +31,7 @@ public class steering : MonoBehaviour
 	void Update () {
 		// Raw horizontal input adds one degree per frame, on top of the steering turn below.
 		myTransform.Rotate (0, 0, -Input.GetAxisRaw ("Horizontal"));
-		float angle = transform.eulerAngles.z,angle1=0;
+		float angle = transform.eulerAngles.z;
 		if (this.steer.steering == 1.0f) {
 			angle = -maxTurnAngle;
 			// This turns at maxTurnAngle × 1.8 per second, which is 72 degrees per second at the
